@@ -522,26 +522,31 @@ public class GestaoPerguntas : MonoBehaviour {
                 ", opcao12=@resposta1B" +
                 ", opcao13 = @resposta1C" +
                 ", opcao14=@resposta1D" +
+                ", correcta1=@correcta1" +
                 ",pergunta2=@pergunta2" + 
                 ", opcao21=@resposta2A" + 
                 ", opcao22=@resposta2B" +
                 ", opcao23 = @resposta2C" +
                 ", opcao24=@resposta2D" +
+                ", correcta2=@correcta2" +
                 ",pergunta3=@pergunta3" + 
                 ", opcao31=@resposta3A" + 
                 ", opcao32=@resposta3B" +
                 ", opcao33 = @resposta3C" +
                 ", opcao34=@resposta3D" +
+                ", correcta3=@correcta3" +
                 ",pergunta4=@pergunta4" + 
                 ", opcao41=@resposta4A" + 
                 ", opcao42=@resposta4B" +
                 ", opcao43 = @resposta4C" +
                 ", opcao44=@resposta4D" +
+                ", correcta4=@correcta4" +
                 ",pergunta5=@pergunta5" + 
                 ", opcao51=@resposta5A" + 
                 ", opcao52=@resposta5B" +
                 ", opcao53 = @resposta5C" +
                 ", opcao54=@resposta5D" +
+                ", correcta5=@correcta5" +
 				" where id=@id";
 
 				AdicionaParametro("@tema", tema);
@@ -550,26 +555,31 @@ public class GestaoPerguntas : MonoBehaviour {
 				AdicionaParametro("@resposta1B", resposta1B);
 				AdicionaParametro("@resposta1C", resposta1C);
 				AdicionaParametro("@resposta1D", resposta1D);
+				AdicionaParametro("@correcta1", correcta1);
 				AdicionaParametro("@pergunta2", pergunta2);
 				AdicionaParametro("@resposta2A", resposta2A);
 				AdicionaParametro("@resposta2B", resposta2B);
 				AdicionaParametro("@resposta2C", resposta2C);
 				AdicionaParametro("@resposta2D", resposta2D);
+				AdicionaParametro("@correcta2", correcta2);
 				AdicionaParametro("@pergunta3", pergunta3);
 				AdicionaParametro("@resposta3A", resposta3A);
 				AdicionaParametro("@resposta3B", resposta3B);
 				AdicionaParametro("@resposta3C", resposta3C);
 				AdicionaParametro("@resposta3D", resposta3D);
+				AdicionaParametro("@correcta3", correcta3);
 				AdicionaParametro("@pergunta4", pergunta4);
 				AdicionaParametro("@resposta4A", resposta4A);
 				AdicionaParametro("@resposta4B", resposta4B);
 				AdicionaParametro("@resposta4C", resposta4C);
 				AdicionaParametro("@resposta4D", resposta4D);
+				AdicionaParametro("@correcta4", correcta4);
 				AdicionaParametro("@pergunta5", pergunta5);
 				AdicionaParametro("@resposta5A", resposta5A);
 				AdicionaParametro("@resposta5B", resposta5B);
 				AdicionaParametro("@resposta5C", resposta5C);
 				AdicionaParametro("@resposta5D", resposta5D);
+				AdicionaParametro("@correcta5", correcta5);
 				// Uses the same caption-derived id as PopulaTudo, so the row saved is the row that
 				// was loaded.
 				AdicionaParametro("@id", IdTema());
