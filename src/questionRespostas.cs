@@ -143,9 +143,7 @@ public class questionRespostas : MonoBehaviour
             // build does not replace an older copy on the device.
             if (!File.Exists(connectionString))
             {
-                // This asset name is spelled "EagoraDB.db", while the target file is
-                // "EAgoraDB.db". The names are case-sensitive inside the APK.
-                WWW loadDB = new WWW("jar:file://" + Application.dataPath + "!/assets/EagoraDB.db");
+                WWW loadDB = new WWW("jar:file://" + Application.dataPath + "!/assets/EAgoraDB.db");
                 // Busy-waits on the main thread until the load finishes, so the frame blocks for
                 // the whole copy.
                 while (!loadDB.isDone) { }
