@@ -196,6 +196,7 @@ public class GestaoPerguntas : MonoBehaviour {
 		{			
             dropzinho.options.Add (new Dropdown.OptionData(){ text = reader.GetString(0)}); 
         }		
+		reader.Close();
 	}
 	
 	
@@ -217,7 +218,7 @@ public class GestaoPerguntas : MonoBehaviour {
 
 		while (reader.Read())
 		{
-			id = dropzinho.GetComponentInChildren<Text>().ToString();
+			id = dropzinho.GetComponentInChildren<Text>().text;
 			// Column layout: 0 is id and 1 is the theme name. Question n starts at column 2 +
 			// 6*(n-1), followed by options A to D and the correct answer. For example, question 3
 			// uses columns 14 to 19.
@@ -260,6 +261,7 @@ public class GestaoPerguntas : MonoBehaviour {
 			correcta5 = reader.GetString(31);
 			
         }
+		reader.Close();
 		BDparaForm();
 		DropdownPopula();
 	}

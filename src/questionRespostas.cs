@@ -162,6 +162,11 @@ public class questionRespostas : MonoBehaviour
         connection.Open();
     }
 
+    void OnDestroy()
+    {
+        connection.Close();
+    }
+
     /// <summary>
     /// Called by the answer buttons with opcao from 1 to 4. It compares the chosen option text with
     /// the stored correct text, plays Boa or Buh, and lights the right or wrong marker for the
@@ -678,8 +683,8 @@ public class questionRespostas : MonoBehaviour
         temaID = Random.Range(1,6);
         string sqlQuery = "SELECT * from temas where id= "+temaID+";" ;
         command.CommandText = sqlQuery;
-        // The reader is not closed. If no row matches, the fields keep their earlier values, and
-        // if several rows match, the last one read wins.
+        // If no row matches, the fields keep their earlier values, and if several rows match, the
+        // last one read wins.
         reader = command.ExecuteReader();
         while (reader.Read())
         {
@@ -726,6 +731,7 @@ public class questionRespostas : MonoBehaviour
 
       
         }
+        reader.Close();
   
     }
 

@@ -30,9 +30,8 @@ public class spawnScript : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        // The interval is drawn again each frame, so the spawn fires on the first frame whose
-        // random value of 3, 4 or 5 is at or below the elapsed time.
-        rateSpawn = Random.Range(3, 6);
+        // The interval of 3, 4 or 5 seconds is drawn once at the start of each wait.
+        if (currentTime == 0) rateSpawn = Random.Range(3, 6);
         currentTime += Time.deltaTime;
 
         if (currentTime >= rateSpawn)

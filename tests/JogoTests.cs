@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -104,9 +105,30 @@ public class JogoTests : Instalacao
         Anfitriao.Constroi("corrida");
         Anfitriao.Executa("2");
         Assert.StartsWith("speedEnemies: -4", Anfitriao.Ecra());
-        Anfitriao.Executa("3");
+        Anfitriao.Executa("4");
         string inimigo = Anfitriao.Ecra().Split('\n')[0];
         Assert.Contains(inimigo, new[] { "inimigo: passaro 10 2", "inimigo: pulga 10 -3" });
         Assert.StartsWith("speedEnemies: -4", Anfitriao.Ecra().Split('\n')[1]);
+    }
+
+    [Fact]
+    public void OsIntervalosEntreInimigosVaoDos3AosCincoSegundos()
+    {
+        Anfitriao.Constroi("corrida");
+        GameObject spawner = SceneManager.GetActiveScene().GetRootGameObjects().First(o => o.name == "spawner");
+        List<float> intervalos = new List<float>();
+        float decorrido = 0;
+        while (intervalos.Count < 30)
+        {
+            spawner.SendMessage("Update");
+            decorrido += Time.deltaTime;
+            if (spawner.GetComponent<spawnScript>().currentTime == 0)
+            {
+                intervalos.Add(decorrido);
+                decorrido = 0;
+            }
+        }
+        Assert.All(intervalos, t => Assert.InRange(t, 3f, 5.05f));
+        Assert.True(intervalos.Max() > 4.9f);
     }
 }
