@@ -48,14 +48,14 @@ public class spawnScript : MonoBehaviour
             if (posicao > 50)
             {
                 y = posA;
-                GameObject pulgaTemp = Instantiate(passaroPrefab) as GameObject;
-                pulgaTemp.transform.position = new Vector3(transform.position.x, y, pulgaTemp.transform.position.z);
+                GameObject passaroTemp = Instantiate(passaroPrefab);
+                passaroTemp.transform.position = new Vector3(transform.position.x, y, passaroTemp.transform.position.z);
             }
             else
             {
                 y = posB;
-                GameObject passaroTemp = Instantiate(pulgaPrefab) as GameObject;
-                passaroTemp.transform.position = new Vector3(transform.position.x, y, passaroTemp.transform.position.z);
+                GameObject pulgaTemp = Instantiate(pulgaPrefab);
+                pulgaTemp.transform.position = new Vector3(transform.position.x, y, pulgaTemp.transform.position.z);
                 //instanciar o pulga
             }
             

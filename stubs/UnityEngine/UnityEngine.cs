@@ -17,12 +17,12 @@ namespace UnityEngine
         public string name;
 
         /// <summary>A clone of a GameObject: its name and position, in the active scene.</summary>
-        public static Object Instantiate(Object original)
+        public static T Instantiate<T>(T original) where T : Object
         {
-            GameObject objecto = (GameObject)original;
+            GameObject objecto = original as GameObject;
             GameObject copia = new GameObject(objecto.name);
             copia.transform.position = objecto.transform.position;
-            return copia;
+            return copia as T;
         }
     }
 
