@@ -136,7 +136,7 @@ public class GestaoPerguntas : MonoBehaviour {
             filepath = Application.persistentDataPath + "/EAgoraDB.db";
             if(!File.Exists(filepath))
             {
-                WWW loadDb = new WWW("jar:file://" + Application.dataPath + "!/assets/" + "EAgoraDB.db");
+                WWW loadDb = new WWW("jar:file://" + Application.dataPath + "!/assets/EAgoraDB.db");
                 // Blocks until the whole file has arrived, because WriteAllBytes needs the
                 // complete bytes.
                 do {} while (!loadDb.isDone);
